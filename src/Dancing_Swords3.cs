@@ -1,0 +1,48 @@
+using UnityEngine;
+//simple controller as edward moves the damaging swords leave a spinning path.
+//they damage the enemies they touch.
+public class Dancing_Swords3 : MonoBehaviour
+{
+
+    protected GameObject Target;
+    protected float mySpeed = 1;
+    // Use this for initialization
+    void Start()
+    {
+        // Follows "Dancing_swordsB", the next link in the sword chain.
+        Target = GameObject.Find("Dancing_swordsB");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        movetohero();
+    }
+
+    //controller for the basic movment of the swords
+    private void movetohero()
+    {
+        Vector3 direction = transform.position;
+        Vector3 target = Target.transform.position;
+
+        // Stays put within 8 units so it trails at a distance instead of stacking onto its leader.
+        if (Vector3.Distance(direction, target) < 8)
+        {
+            return;
+        }
+
+        direction = target - direction;
+        direction = direction.normalized;
+        direction *= mySpeed;
+        transform.position += direction;
+    }
+
+    void OnCollisionEnter(Collision col)
+    {
+        if (col.gameObject.tag.Equals("Enemy"))
+        {
+            Enemy e = col.gameObject.GetComponent<Enemy>();
+            e.takedamage(10);
+        }
+    }
+}
