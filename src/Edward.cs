@@ -275,7 +275,7 @@ public class Edward : MonoBehaviour {
         }
 
 
-        else
+        if (directionvector.x != 0 || directionvector.z != 0)
 
         {
             
