@@ -54,8 +54,8 @@ public static class Level0
 		hero.PrfSword_Hitbox.AddComponent<Sword_Path>();
 
 		Body(Place("Dancing_swords", X + 200, 1, 60), new Vector3(1, 1, 1), Vector3.zero).AddComponent<Dancing_Swords>();
-		Body(Place("Dancing_swordsB", X + 200, 1, 70), new Vector3(1, 1, 1), Vector3.zero).AddComponent<Dancing_Swords2>();
-		Body(Place("Dancing_swordsC", X + 200, 1, 80), new Vector3(1, 1, 1), Vector3.zero).AddComponent<Dancing_Swords3>();
+		Body(Place("Dancing_swordsB", X + 200, 1, 50), new Vector3(1, 1, 1), Vector3.zero).AddComponent<Dancing_Swords2>();
+		Body(Place("Dancing_swordsC", X + 200, 1, 40), new Vector3(1, 1, 1), Vector3.zero).AddComponent<Dancing_Swords3>();
 
 		Zone("DoorTrigger", 50, 4).AddComponent<TrigDoorActivate>();
 		Wall("FrontGate", 45);
