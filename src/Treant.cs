@@ -34,7 +34,8 @@ public class Treant : Enemy {
 	public float LeafCalmTime = 1f;
 	/// <summary>
 	/// Field initializers run when the component is constructed, before Start, so
-	/// GuiManager.Instance must already exist.
+	/// GuiManager.Instance must already exist. A spawned copy keeps the prefab's value, so Start reads
+	/// the difficulty's count again.
 	/// </summary>
 	public int LeafCountMax = GuiManager.Instance.LeafCountMaxAlter;
 	public int MaxHealth = 250;
@@ -301,6 +302,7 @@ public class Treant : Enemy {
 		
 		// Replaces the default threshold of 3 with the GuiManager value.
 		WindupThreshold = GuiManager.Instance.TreantWindupThreshold;
+		LeafCountMax = GuiManager.Instance.LeafCountMaxAlter;
 		
 		Rally = GameObject.Find ("TreantRally");
 		
