@@ -44,6 +44,11 @@ static class Play
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
+	public static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.True(Vector3.Distance(expected, actual) < 0.001f, expected + " != " + actual);
+	}
+
 	public static int Count(string name)
 	{
 		return Host.Objects.Count(o => o.name == name);
