@@ -19,13 +19,13 @@ public static class Program
 		while ((line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			string text = words.Length == 0 ? "" : line.Trim().Substring(words[0].Length).Trim();
-			int last = words.Length > 1 && int.TryParse(words[words.Length - 1], out int n) ? n : 0;
-			KeyCode[] keys = words.Skip(1).Take(words.Length - 2).Select(w => Enum.TryParse(w, true, out KeyCode k) && !int.TryParse(w, out _) ? k : KeyCode.None).ToArray();
 			if (words.Length == 0)
 			{
 				continue;
 			}
+			string text = line.Trim().Substring(words[0].Length).Trim();
+			int count = words.Length > 1 && int.TryParse(words[words.Length - 1], out int n) ? n : 0;
+			KeyCode[] keys = words.Skip(1).SkipLast(1).Select(w => char.IsLetter(w[0]) && Enum.TryParse(w, true, out KeyCode k) ? k : KeyCode.None).ToArray();
 			if (words[0] == "click" && Host.Drawn.Any(d => d.StartsWith("Button \"" + text + "\"")))
 			{
 				Host.Click(text);
@@ -41,13 +41,13 @@ public static class Program
 				Host.Slide(slider, value);
 				Run(1);
 			}
-			else if (words[0] == "hold" && words.Length > 2 && last > 0 && !keys.Contains(KeyCode.None))
+			else if (words[0] == "hold" && keys.Length > 0 && count > 0 && !keys.Contains(KeyCode.None))
 			{
-				Run(last, keys);
+				Run(count, keys);
 			}
-			else if (words[0] == "wait" && words.Length == 2 && last > 0)
+			else if (words[0] == "wait" && words.Length == 2 && count > 0)
 			{
-				Run(last);
+				Run(count);
 			}
 			else
 			{

@@ -12,7 +12,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
-			((obj as Component)?.gameObject ?? (GameObject)obj).doomed = true;
+			((GameObject)obj).doomed = true;
 		}
 
 		// A live copy of a GameObject, or of a component's GameObject, and its children.
