@@ -4,11 +4,6 @@ using Xunit;
 
 public class ComponentTests
 {
-	static Aphid AphidAt(Vector3 at)
-	{
-		return ((GameObject)Object.Instantiate(Resources.Load("Aphid"), at, Quaternion.identity)).GetComponent<Aphid>();
-	}
-
 	[Fact]
 	public void DancingSwordsMoveWithTheKeysTrailTheirLeaderAndHurtEnemies()
 	{
@@ -19,7 +14,7 @@ public class ComponentTests
 		Assert.Equal(80, a.position.z, 3);
 		Assert.InRange(Vector3.Distance(a.position, b.position), 7, 8);
 		Assert.InRange(Vector3.Distance(b.position, c.position), 7, 8);
-		Aphid[] bugs = { AphidAt(a.position), AphidAt(b.position), AphidAt(c.position) };
+		Aphid[] bugs = { Play.Spawn<Aphid>("Aphid", a.position), Play.Spawn<Aphid>("Aphid", b.position), Play.Spawn<Aphid>("Aphid", c.position) };
 		Play.Frames(1);
 		Assert.All(bugs, bug => Assert.True(bug.bDying));
 	}
@@ -57,8 +52,7 @@ public class ComponentTests
 		Play.Frames(1);
 		Assert.Contains("Box \"50/100\" (0, 100, 320, 20)", Host.Drawn);
 		Assert.Contains("Box \"0/250\" (600, 100, 0, 20)", Host.Drawn);
-		string[] widths = Host.Drawn.Where(d => d.StartsWith("Texture RGBA")).Select(d => d.Split(", ")[5]).ToArray();
-		Assert.Equal(new[] { "102.4", "102.4", "102.4", "25.6" }, widths);
+		Assert.Equal(new[] { "102.4", "102.4", "102.4", "25.6" }, Play.BarWidths());
 		GuiManager.Instance.iMenuState = GuiManager.MENU_PAUSE;
 		Play.Frames(1);
 		Assert.DoesNotContain(Host.Drawn, d => d.StartsWith("Texture RGBA(1, 0, 0, 1)"));
@@ -74,7 +68,7 @@ public class ComponentTests
 		weapon.transform.position = Edward.Instance.transform.position;
 		Play.Frames(2);
 		Assert.Equal(1, Play.Count("Weapon"));
-		AphidAt(weapon.transform.position);
+		Play.Spawn<Aphid>("Aphid", weapon.transform.position);
 		Play.Frames(1);
 		Assert.Equal(0, Play.Count("Weapon"));
 	}
@@ -83,9 +77,9 @@ public class ComponentTests
 	public void DifficultyReachesSpawnedAphidsLeavesAndAcorns()
 	{
 		Play.Begin("Paladin");
-		Aphid bug = AphidAt(new Vector3(0, 1, 0));
-		LeafSeeker leaf = ((GameObject)Object.Instantiate(Resources.Load("Leaf"), Vector3.zero, Quaternion.identity)).GetComponent<LeafSeeker>();
-		AcornProjectileScript acorn = ((GameObject)Object.Instantiate(Resources.Load("Acorn"), Vector3.zero, Quaternion.identity)).GetComponent<AcornProjectileScript>();
+		Aphid bug = Play.Spawn<Aphid>("Aphid", new Vector3(0, 1, 0));
+		LeafSeeker leaf = Play.Spawn<LeafSeeker>("Leaf", Vector3.zero);
+		AcornProjectileScript acorn = Play.Spawn<AcornProjectileScript>("Acorn", Vector3.zero);
 		Play.Frames(1);
 		Assert.Equal((0.5f, 20), (bug.WindupThreshold, bug.AphidDamage));
 		Assert.Equal((0.4f, 20), (leaf.mySpeed, leaf.LeafDamage));

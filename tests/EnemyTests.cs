@@ -4,11 +4,6 @@ using Xunit;
 
 public class EnemyTests
 {
-	static T Spawn<T>(string prefab, Vector3 position)
-	{
-		return ((GameObject)Object.Instantiate(Resources.Load(prefab), position, Quaternion.identity)).GetComponent<T>();
-	}
-
 	static Vector3 Hero(float x, float y, float z)
 	{
 		return Edward.Instance.transform.position + new Vector3(x, y, z);
@@ -18,7 +13,7 @@ public class EnemyTests
 	public void AphidChasesWindsUpLungesHurtsAndCountsItsDeathOnBothEvents()
 	{
 		Play.Begin();
-		Aphid bug = Spawn<Aphid>("Aphid", Hero(20, 0, 0));
+		Aphid bug = Play.Spawn<Aphid>("Aphid", Hero(20, 0, 0));
 		Play.Frames(30);
 		Assert.Equal(11, Vector3.Distance(bug.transform.position, Hero(0, 0, 0)), 3);
 		Play.Frames(20);
@@ -57,7 +52,7 @@ public class EnemyTests
 	public void BulbSpawnsAphidsSparksOnHitsAndCountsItsDeath()
 	{
 		Play.Begin("Battlesaint");
-		Bulb bulb = Spawn<Bulb>("Bulb", GameObject.Find("BulbSpawn1").transform.position);
+		Bulb bulb = Play.Spawn<Bulb>("Bulb", GameObject.Find("BulbSpawn1").transform.position);
 		Play.Frames(199);
 		Assert.Equal(0, Play.Count("Aphid(Clone)"));
 		Play.Frames(2);
@@ -78,7 +73,7 @@ public class EnemyTests
 	public void TreantWalksToTheRallyWindsUpAttacksDrawsItsBarAndItsDeathIsCounted()
 	{
 		Play.Begin();
-		Treant boss = Spawn<Treant>("Treant", GameObject.Find("TreantSpawn").transform.position);
+		Treant boss = Play.Spawn<Treant>("Treant", GameObject.Find("TreantSpawn").transform.position);
 		Play.Frames(80);
 		Assert.True(boss.onRally);
 		Assert.Equal(4, Host.Drawn.Count(d => d.StartsWith("Texture RGBA")));
@@ -99,7 +94,7 @@ public class EnemyTests
 	public void TreantLeafStormThrowsTheDifficultysLeafCount(string difficulty, int leaves)
 	{
 		Play.Begin(difficulty);
-		Treant boss = Spawn<Treant>("Treant", GameObject.Find("TreantRally").transform.position);
+		Treant boss = Play.Spawn<Treant>("Treant", GameObject.Find("TreantRally").transform.position);
 		boss.AttackChoice = true;
 		boss.AttackShuffleAssign = 9;
 		for (int i = 0; i < 500 && !boss.attacking; i++)
@@ -118,8 +113,8 @@ public class EnemyTests
 	public void LeafHomesAtTheDifficultysSpeedHurtsAndExpires()
 	{
 		Play.Begin("Paladin");
-		LeafSeeker near = Spawn<LeafSeeker>("Leaf", Hero(10, 0, 0));
-		LeafSeeker far = Spawn<LeafSeeker>("Leaf", Hero(0, 0, 500));
+		LeafSeeker near = Play.Spawn<LeafSeeker>("Leaf", Hero(10, 0, 0));
+		Play.Spawn<LeafSeeker>("Leaf", Hero(0, 0, 500));
 		Play.Frames(5);
 		Assert.Equal(8, Vector3.Distance(near.transform.position, Hero(0, 0, 0)), 3);
 		Play.Frames(30);

@@ -57,8 +57,7 @@ public class HeroTests
 		Play.Begin();
 		Edward.Instance.TakeDamage(25);
 		Play.Frames(1);
-		string[] bar = Host.Drawn.Where(d => d.StartsWith("Texture RGBA")).Select(d => d.Split(", ")[5]).ToArray();
-		Assert.Equal(new[] { "102.4", "76.8" }, bar);
+		Assert.Equal(new[] { "102.4", "76.8" }, Play.BarWidths());
 		GuiManager.Instance.iMenuState = GuiManager.MENU_PAUSE;
 		Play.Frames(2);
 		Assert.DoesNotContain(Host.Drawn, d => d.StartsWith("Texture RGBA(1, 0, 0, 1)"));

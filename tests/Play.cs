@@ -49,6 +49,17 @@ static class Play
 		Assert.True(Vector3.Distance(expected, actual) < 0.001f, expected + " != " + actual);
 	}
 
+	public static T Spawn<T>(string prefab, Vector3 position)
+	{
+		return ((GameObject)Object.Instantiate(Resources.Load(prefab), position, Quaternion.identity)).GetComponent<T>();
+	}
+
+	// The widths of the colour bars that the last frame drew.
+	public static string[] BarWidths()
+	{
+		return Host.Drawn.Where(d => d.StartsWith("Texture RGBA")).Select(d => d.Split(", ")[5]).ToArray();
+	}
+
 	public static int Count(string name)
 	{
 		return Host.Objects.Count(o => o.name == name);
