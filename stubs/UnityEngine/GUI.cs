@@ -5,8 +5,8 @@ using System;
 namespace UnityEngine
 {
 	public enum TextureFormat { ARGB32 }
-	public enum TextureWrapMode { Repeat, Clamp }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum TextureWrapMode { Repeat }
+	public enum ScaleMode { ScaleAndCrop }
 
 	public class Texture2D : Object
 	{
