@@ -53,11 +53,15 @@ public class Aphid : Enemy {
     {
         base.AttackHero();
 
-        audio.clip = AphidAttack;
-        audio.loop = false;
-        audio.Play();
+        // The attack clip starts once, on the first strike frame.
+        if (Windup >= WindupThreshold && !Lethal)
+        {
+            audio.clip = AphidAttack;
+            audio.loop = false;
+            audio.Play();
 
-        audio.volume = GuiManager.Instance.SoundVolume;
+            audio.volume = GuiManager.Instance.SoundVolume;
+        }
         // Windup climbs while attacking: below the threshold it only winds up, from the threshold
         // it lunges and is lethal.
         if (Windup >= WindupThreshold)
@@ -144,11 +148,9 @@ public class Aphid : Enemy {
             print("I should be dying now" + TimeBeforeDie);
 
             TimeBeforeDie += Time.deltaTime;
-            // Each assignment replaces the previous one, so only the Z rotation freeze stays in
-            // effect.
             rigidbody.constraints = RigidbodyConstraints.FreezeRotationX;
-            rigidbody.constraints = RigidbodyConstraints.FreezeRotationY;
-            rigidbody.constraints = RigidbodyConstraints.FreezeRotationZ;
+            rigidbody.constraints |= RigidbodyConstraints.FreezeRotationY;
+            rigidbody.constraints |= RigidbodyConstraints.FreezeRotationZ;
             rigidbody.velocity -= new Vector3(0, 0.1f, 0);
             // After 0.5 seconds of dying the kill is counted and the object is removed.
             if (TimeBeforeDie >= 0.5)
@@ -164,10 +166,14 @@ public class Aphid : Enemy {
 
         if (attacking)
         {
-            audio.clip = AphidWindup;
-            audio.loop = false;
-            audio.Play();
-            audio.volume = GuiManager.Instance.SoundVolume;
+            // The windup clip starts once, as the windup begins.
+            if (audio.clip != AphidWindup && !Lethal)
+            {
+                audio.clip = AphidWindup;
+                audio.loop = false;
+                audio.Play();
+                audio.volume = GuiManager.Instance.SoundVolume;
+            }
             AttackHero();
 
             // Windup only grows while attacking, and AttackHero clears attacking once the cycle

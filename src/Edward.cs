@@ -26,6 +26,8 @@ public class Edward : MonoBehaviour {
     public float Speed = 0.6f;
 
     public int LeafDamage = 10;
+    protected Texture2D BarBack;
+    protected Texture2D BarFill;
 
     void Awake()
     {
@@ -79,9 +81,8 @@ public class Edward : MonoBehaviour {
             // Width shrinks in proportion to health; 50 of 100 draws a red bar half the black one.
             bar_rect.width = bar_back_rect.width * (Health / (float)HealthMax);
 
-            // Two new textures are made on every GUI call.
-            GUI.DrawTexture(bar_back_rect, CreateTexture(Color.black));
-            GUI.DrawTexture(bar_rect, CreateTexture(Color.red));
+            GUI.DrawTexture(bar_back_rect, BarBack);
+            GUI.DrawTexture(bar_rect, BarFill);
         }
     }
 
@@ -115,6 +116,8 @@ public class Edward : MonoBehaviour {
         anim = GetComponentInChildren<Animator>();
         myModel = transform.FindChild("Model").gameObject;
         LeafDamage = GuiManager.Instance.LeafDamageAlter;
+        BarBack = CreateTexture(Color.black);
+        BarFill = CreateTexture(Color.red);
 	}
 
     //main damage controller for when getting inflated and monitoring the health from 

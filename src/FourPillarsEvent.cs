@@ -79,10 +79,10 @@ public class FourPillarsEvent : MonoBehaviour {
 			Instantiate(aphid, ft4Spawn.transform.position, ft4Spawn.transform.rotation);
 			
 			// These eight spawns bring the total to 12, matching the threshold checked in Update.
-			Instantiate(aphid, a1Spawn.transform.position, ft1Spawn.transform.rotation);
-			Instantiate(aphid, a2Spawn.transform.position, ft2Spawn.transform.rotation);
-			Instantiate(aphid, a3Spawn.transform.position, ft3Spawn.transform.rotation);
-			Instantiate(aphid, a4Spawn.transform.position, ft4Spawn.transform.rotation);
+			Instantiate(aphid, a1Spawn.transform.position, a1Spawn.transform.rotation);
+			Instantiate(aphid, a2Spawn.transform.position, a2Spawn.transform.rotation);
+			Instantiate(aphid, a3Spawn.transform.position, a3Spawn.transform.rotation);
+			Instantiate(aphid, a4Spawn.transform.position, a4Spawn.transform.rotation);
 			
 			Phase2Complete	= true;
 		}

@@ -3,6 +3,13 @@ using UnityEngine;
 public class GuiFloatingHealthBar : MonoBehaviour {
 	public float Hp;
 	public float HpMax;
+	protected Texture2D BarBack;
+	protected Texture2D BarFill;
+
+	void Start() {
+		BarBack = CreateTexture(Color.black);
+		BarFill = CreateTexture(Color.red);
+	}
 
 	void OnGUI() {
 		if(GuiManager.Instance.iMenuState != 0) {
@@ -22,8 +29,8 @@ public class GuiFloatingHealthBar : MonoBehaviour {
 		// Hp of 30 with HpMax of 120 gives a red bar a quarter of the back width.
 		hpRect.width = backRect.width*(Hp/HpMax);
 		
-		GUI.DrawTexture(backRect, CreateTexture(Color.black));
-		GUI.DrawTexture(hpRect, CreateTexture(Color.red));
+		GUI.DrawTexture(backRect, BarBack);
+		GUI.DrawTexture(hpRect, BarFill);
 	}
 	
 	//Creates a block texture given some color

@@ -32,6 +32,8 @@ public class Treant : Enemy {
 	public float BranchCalmTime = 2f;
 	public int BranchCountMax = 3;
 	public float LeafCalmTime = 1f;
+	protected Texture2D BarBack;
+	protected Texture2D BarFill;
 	/// <summary>
 	/// Field initializers run when the component is constructed, before Start, so
 	/// GuiManager.Instance must already exist. A spawned copy keeps the prefab's value, so Start reads
@@ -249,8 +251,8 @@ public class Treant : Enemy {
 		HP2.width =  HP.width * ((float)Health/MaxHealth);
 		
 		
-		GUI.DrawTexture(HP, CreateTexture(Color.black));
-		GUI.DrawTexture(HP2, CreateTexture(Color.red));
+		GUI.DrawTexture(HP, BarBack);
+		GUI.DrawTexture(HP2, BarFill);
 		
 		
 		if (GuiManager.Instance.Paused)
@@ -303,6 +305,8 @@ public class Treant : Enemy {
 		// Replaces the default threshold of 3 with the GuiManager value.
 		WindupThreshold = GuiManager.Instance.TreantWindupThreshold;
 		LeafCountMax = GuiManager.Instance.LeafCountMaxAlter;
+		BarBack = CreateTexture(Color.black);
+		BarFill = CreateTexture(Color.red);
 		
 		Rally = GameObject.Find ("TreantRally");
 		

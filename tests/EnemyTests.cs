@@ -21,6 +21,7 @@ public class EnemyTests
 		Assert.True(Play.Count("AphidWindup(Clone)") > 0);
 		Play.Frames(70);
 		Assert.Equal(90, Edward.Instance.Health);
+		Assert.Equal((1, 1), (Host.Sounds.Count(s => s == "AphidWindup"), Host.Sounds.Count(s => s == "AphidAttack")));
 		bug.takedamage(10);
 		Play.Frames(20);
 		Assert.NotEqual(Vector3.zero, bug.rigidbody.Force);
@@ -77,6 +78,9 @@ public class EnemyTests
 		Play.Frames(80);
 		Assert.True(boss.onRally);
 		Assert.Equal(4, Host.Drawn.Count(d => d.StartsWith("Texture RGBA")));
+		int made = Texture2D.Made;
+		Play.Frames(2);
+		Assert.Equal(made, Texture2D.Made);
 		Play.Frames(125);
 		Assert.True(boss.attacking);
 		Assert.True(Play.Count("TreantWindup(Clone)") > 0);

@@ -12,8 +12,13 @@ namespace UnityEngine
 	{
 		public TextureWrapMode wrapMode;
 		internal Color pixel;
+		// Textures made so far; nothing frees them, as in the engine until they are destroyed.
+		public static int Made;
 
-		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { }
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
+		{
+			Made++;
+		}
 
 		public void SetPixel(int x, int y, Color color)
 		{
