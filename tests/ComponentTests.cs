@@ -52,9 +52,7 @@ public class ComponentTests
 		Assert.Contains("Box \"50/100\" (0, 100, 320, 20)", Host.Drawn);
 		Assert.Contains("Box \"0/250\" (600, 100, 0, 20)", Host.Drawn);
 		Assert.Equal(new[] { "102.4", "102.4", "102.4", "25.6" }, Play.BarWidths());
-		int made = Texture2D.Made;
-		Play.Frames(2);
-		Assert.Equal(made, Texture2D.Made);
+		Play.FramesMakeNoTexture();
 		GuiManager.Instance.iMenuState = GuiManager.MENU_PAUSE;
 		Play.Frames(1);
 		Assert.DoesNotContain(Host.Drawn, d => d.StartsWith("Texture RGBA(1, 0, 0, 1)"));

@@ -78,9 +78,7 @@ public class EnemyTests
 		Play.Frames(80);
 		Assert.True(boss.onRally);
 		Assert.Equal(4, Host.Drawn.Count(d => d.StartsWith("Texture RGBA")));
-		int made = Texture2D.Made;
-		Play.Frames(2);
-		Assert.Equal(made, Texture2D.Made);
+		Play.FramesMakeNoTexture();
 		Play.Frames(125);
 		Assert.True(boss.attacking);
 		Assert.True(Play.Count("TreantWindup(Clone)") > 0);

@@ -57,9 +57,7 @@ public class HeroTests
 		Edward.Instance.TakeDamage(25);
 		Play.Frames(1);
 		Assert.Equal(new[] { "102.4", "76.8" }, Play.BarWidths());
-		int made = Texture2D.Made;
-		Play.Frames(2);
-		Assert.Equal(made, Texture2D.Made);
+		Play.FramesMakeNoTexture();
 		GuiManager.Instance.iMenuState = GuiManager.MENU_PAUSE;
 		Play.Frames(2);
 		Assert.DoesNotContain(Host.Drawn, d => d.StartsWith("Texture RGBA(1, 0, 0, 1)"));

@@ -60,6 +60,14 @@ static class Play
 		return Host.Drawn.Where(d => d.StartsWith("Texture RGBA")).Select(d => d.Split(", ")[5]).ToArray();
 	}
 
+	// Two more frames of drawing make no new texture.
+	public static void FramesMakeNoTexture()
+	{
+		int made = Texture2D.Made;
+		Frames(2);
+		Assert.Equal(made, Texture2D.Made);
+	}
+
 	public static int Count(string name)
 	{
 		return Host.Objects.Count(o => o.name == name);
