@@ -130,7 +130,7 @@ public class Edward : MonoBehaviour {
         {
             IsDead = true;
             Health = 0;
-            GuiManager.Instance.iMenuState = 8;
+            GuiManager.Instance.iMenuState = GuiManager.GAME_OVER;
             GuiManager.Instance.MusicPlay = false;
             
         }
@@ -261,7 +261,7 @@ public class Edward : MonoBehaviour {
 
                                         if ((Input.GetKeyDown(KeyCode.P)) || (Input.GetKeyDown(KeyCode.Return)))
                                         {
-                                            GuiManager.Instance.iMenuState = 3;
+                                            GuiManager.Instance.iMenuState = GuiManager.MENU_PAUSE;
                                         }
 
                                         // Clears the axis values so no leftover input carries into

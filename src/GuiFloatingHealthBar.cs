@@ -12,7 +12,7 @@ public class GuiFloatingHealthBar : MonoBehaviour {
 	}
 
 	void OnGUI() {
-		if(GuiManager.Instance.iMenuState != 0) {
+		if(GuiManager.Instance.iMenuState != GuiManager.MENU_GAMEPLAY) {
 			return;
 		}
 		float barSizeDimensions = 0.08f;
