@@ -38,9 +38,9 @@ public class Boss_Health_bar : MonoBehaviour {
             CurrentHealth = MaxHealth;
         }
 
-        // The float casts keep the ratio from integer division; 125 of 250 on a 1000-wide screen
+        // The float cast keeps the ratio from integer division; 125 of 250 on a 1000-wide screen
         // gives 250 pixels.
-        HealthBarLength = (Screen.width / 2) * ((float)CurrentHealth / (float)MaxHealth);
+        HealthBarLength = (Screen.width / 2) * ((float)CurrentHealth / MaxHealth);
     }
 
     public void takedamage(int damage)

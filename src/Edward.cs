@@ -79,7 +79,7 @@ public class Edward : MonoBehaviour {
             Rect bar_rect = bar_back_rect;
 
             // Width shrinks in proportion to health; 50 of 100 draws a red bar half the black one.
-            bar_rect.width = bar_back_rect.width * (Health / (float)HealthMax);
+            bar_rect.width = bar_back_rect.width * (Health / HealthMax);
 
             GUI.DrawTexture(bar_back_rect, BarBack);
             GUI.DrawTexture(bar_rect, BarFill);
@@ -160,7 +160,7 @@ public class Edward : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        if ((GuiManager.Instance.Paused == false))
+        if (GuiManager.Instance.Paused == false)
         {
             Touchground();
 
@@ -187,7 +187,7 @@ public class Edward : MonoBehaviour {
 
                 //sound for attack
                 audio.clip = EdwardAttack;
-                audio.loop = false;;
+                audio.loop = false;
                 audio.Play();
                 audio.volume = GuiManager.Instance.SoundVolume;
                 //atk1 sprite and the like

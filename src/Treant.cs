@@ -247,8 +247,8 @@ public class Treant : Enemy {
 		// above the treant. At 1920x1080 that is 153.6 x 8.64 px.
 		Rect HP = new Rect(pos.x - (Screen.width * BarWidth / 2f), pos.y - (Screen.height * BarWidth * .1f / 2f), Screen.width * BarWidth, (Screen.height * BarWidth *.1f)); //totalbar
 		Rect HP2 = HP;
-		// The float cast keeps the fraction. For example, 125 of 250 health fills half the bar.
-		HP2.width =  HP.width * ((float)Health/MaxHealth);
+		// For example, 125 of 250 health fills half the bar.
+		HP2.width =  HP.width * (Health/MaxHealth);
 		
 		
 		GUI.DrawTexture(HP, BarBack);
