@@ -89,11 +89,8 @@ public class Aphid : Enemy {
     {
         // Each kill is counted on both level events, so both singletons must exist in any scene
         // that has aphids.
-        FourPillarsEvent inst = FourPillarsEvent.Instance;
-        inst.AphidKills++;
-
-        StonePlatformEvent instance = StonePlatformEvent.Instance;
-        instance.AphidKills++;
+        FourPillarsEvent.Instance.AphidKills++;
+        StonePlatformEvent.Instance.AphidKills++;
         //sound
         audio.clip = AphidDeath;
         audio.Play();

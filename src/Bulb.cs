@@ -25,8 +25,7 @@ public class Bulb : Enemy
     public override void Death()
     {
         
-        StonePlatformEvent instance = StonePlatformEvent.Instance;
-        instance.BulbKills++;
+        StonePlatformEvent.Instance.BulbKills++;
 
         base.Death();
         Instantiate(Resources.Load("BulbSpark"), transform.position, transform.rotation);
@@ -48,9 +47,8 @@ public class Bulb : Enemy
             audio.volume = GuiManager.Instance.SoundVolume;
             audio.Play();
             // BulbSpawnPoint must be assigned or the spawn fails.
-            GameObject spawnpoint = BulbSpawnPoint;
             GameObject myPrefab = Resources.Load("Aphid") as GameObject;
-            Instantiate(myPrefab, spawnpoint.transform.position, spawnpoint.transform.rotation);
+            Instantiate(myPrefab, BulbSpawnPoint.transform.position, BulbSpawnPoint.transform.rotation);
 
 
             SpawnTimer = 0;

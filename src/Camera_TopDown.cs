@@ -11,8 +11,7 @@ public class Camera_TopDown : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Vector3 target = new Vector3();
-        target = GameObject.Find("Edward").GetComponent<Transform>().position;
+        Vector3 target = GameObject.Find("Edward").GetComponent<Transform>().position;
 
         // Holds the camera 40 units above and 20 units behind the hero each frame.
         target.y = target.y + 40;

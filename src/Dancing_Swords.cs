@@ -17,9 +17,7 @@ public class Dancing_Swords : MonoBehaviour {
 	    if (Input.GetKey("w"))
         {
 
-            Vector3 hero = new Vector3();
-
-            hero = transform.position;
+            Vector3 hero = transform.position;
             transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
             hero.z = hero.z + 1;
             transform.position = hero;
@@ -28,9 +26,7 @@ public class Dancing_Swords : MonoBehaviour {
         if (Input.GetKey("s"))
         {
 
-            Vector3 hero = new Vector3();
-
-            hero = transform.position;
+            Vector3 hero = transform.position;
             hero.z = hero.z - 1;
             transform.position = hero;
             transform.localRotation = Quaternion.Euler(new Vector3(0, 180, 0));
@@ -38,9 +34,7 @@ public class Dancing_Swords : MonoBehaviour {
 
         if (Input.GetKey("d"))
         {
-            Vector3 hero = new Vector3();
-
-            hero = transform.position;
+            Vector3 hero = transform.position;
             hero.x = hero.x + 1;
             transform.position = hero;
             transform.localRotation = Quaternion.Euler(new Vector3(0, 90, 0));
@@ -48,9 +42,7 @@ public class Dancing_Swords : MonoBehaviour {
 
         if (Input.GetKey("a"))
         {
-            Vector3 hero = new Vector3();
-
-            hero = transform.position;
+            Vector3 hero = transform.position;
             hero.x = hero.x - 1;
             transform.position = hero;
             transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));

@@ -166,10 +166,7 @@ public class Edward : MonoBehaviour {
 
             Attackcooldown -= Time.deltaTime;
 
-            Vector3 hero = transform.position;
-
-            transform.position = hero;
-            myModel.transform.position = hero;
+            myModel.transform.position = transform.position;
 
             // Windup is set to zero on attack just before the check, so the check always passes
             // and each click spawns a hitbox.
@@ -289,8 +286,7 @@ public class Edward : MonoBehaviour {
             // Speed is per frame, not scaled by frame time.
             directionvector *= Speed;
 
-            Transform hero = transform;
-            hero.position += directionvector;
+            transform.position += directionvector;
         }
     }
 

@@ -17,9 +17,8 @@ public class Flytrap : Enemy
 
     public override void Death()
     {
-        FourPillarsEvent instance = FourPillarsEvent.Instance;
         // Counts toward the pillar event before the object is destroyed.
-        instance.FlyTrapKills++;
+        FourPillarsEvent.Instance.FlyTrapKills++;
         base.Death();
     }
 

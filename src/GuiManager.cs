@@ -691,8 +691,6 @@ public class GuiManager : MonoBehaviour
 	{
 		Vector3 vFrontOfCamera = Camera.main.ScreenToWorldPoint(new Vector3((Screen.width / 2), (Screen.height / 2), Camera.main.nearClipPlane));
 					
-		Camera camScript = Camera.main;
-		Camera_TopDown laserScript = camScript.GetComponent<Camera_TopDown>();
 		audio.Play();
 		Instantiate(Resources.Load("FireBurst"), vFrontOfCamera, transform.rotation);
 	}

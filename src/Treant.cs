@@ -140,9 +140,8 @@ public class Treant : Enemy {
 		if (ProjectileCalm >= BranchCalmTime)
 		{
 			ProjectileCount ++;
-			GameObject branchSpwn = BranchLauncher;
 			GameObject BranchAttack = Resources.Load("Branch") as GameObject;
-			Instantiate(BranchAttack, branchSpwn.transform.position, transform.rotation); 
+			Instantiate(BranchAttack, BranchLauncher.transform.position, transform.rotation); 
 			ProjectileCalm = 0f;
 			audio.clip = TreantBranch; 
 			audio.loop = false;
@@ -185,9 +184,8 @@ public class Treant : Enemy {
 		if (ProjectileCalm >= LeafCalmTime)
 		{
 			ProjectileCount ++;
-			GameObject leafSpwn = TLS;
 			GameObject LeafAttack = Resources.Load("Leaf") as GameObject;
-			Instantiate(LeafAttack, leafSpwn.transform.position, leafSpwn.transform.rotation); 
+			Instantiate(LeafAttack, TLS.transform.position, TLS.transform.rotation); 
 			ProjectileCalm = 0f;
 			audio.clip = TreantBranch; 
 			audio.loop = false;
