@@ -17,34 +17,34 @@ public class Dancing_Swords : MonoBehaviour {
 	    if (Input.GetKey("w"))
         {
 
-            Vector3 hero = transform.position;
+            Vector3 position = transform.position;
             transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
-            hero.z = hero.z + 1;
-            transform.position = hero;
+            position.z = position.z + 1;
+            transform.position = position;
         }
 
         if (Input.GetKey("s"))
         {
 
-            Vector3 hero = transform.position;
-            hero.z = hero.z - 1;
-            transform.position = hero;
+            Vector3 position = transform.position;
+            position.z = position.z - 1;
+            transform.position = position;
             transform.localRotation = Quaternion.Euler(new Vector3(0, 180, 0));
         }
 
         if (Input.GetKey("d"))
         {
-            Vector3 hero = transform.position;
-            hero.x = hero.x + 1;
-            transform.position = hero;
+            Vector3 position = transform.position;
+            position.x = position.x + 1;
+            transform.position = position;
             transform.localRotation = Quaternion.Euler(new Vector3(0, 90, 0));
         }
 
         if (Input.GetKey("a"))
         {
-            Vector3 hero = transform.position;
-            hero.x = hero.x - 1;
-            transform.position = hero;
+            Vector3 position = transform.position;
+            position.x = position.x - 1;
+            transform.position = position;
             transform.localRotation = Quaternion.Euler(new Vector3(0, 270, 0));
         }
 	}

@@ -106,9 +106,9 @@ public class Edward : MonoBehaviour {
     public static Vector3 RoundControls(Vector3 vDest)
     {
         // Treats the ground plane's x and z as 2D x and y, then puts them back with y at zero.
-        Vector2 yatne = new Vector2(vDest.x, vDest.z);
-        yatne = Edward.RoundControls(yatne);
-        return new Vector3(yatne.x, 0, yatne.y);
+        Vector2 groundDirection = new Vector2(vDest.x, vDest.z);
+        groundDirection = Edward.RoundControls(groundDirection);
+        return new Vector3(groundDirection.x, 0, groundDirection.y);
     }
 	// Use this for initialization
 	void Start ()

@@ -56,18 +56,18 @@ public class StonePlatformEvent : MonoBehaviour {
 			GameObject aphidspawn7 = GameObject.Find("StoneSpawn7");
 			GameObject aphidspawn8 = GameObject.Find("StoneSpawn8");
 			
-			GameObject RockEnemy = Resources.Load("Aphid") as GameObject;
+			GameObject aphid = Resources.Load("Aphid") as GameObject;
 			
 			
 
-			Instantiate(RockEnemy, aphidspawn1.transform.position, aphidspawn1.transform.rotation);
-			Instantiate(RockEnemy, aphidspawn2.transform.position, aphidspawn2.transform.rotation);
-			Instantiate(RockEnemy, aphidspawn3.transform.position, aphidspawn3.transform.rotation);
-			Instantiate(RockEnemy, aphidspawn4.transform.position, aphidspawn4.transform.rotation);
-			Instantiate(RockEnemy, aphidspawn5.transform.position, aphidspawn5.transform.rotation);
-			Instantiate(RockEnemy, aphidspawn6.transform.position, aphidspawn6.transform.rotation);
-			Instantiate(RockEnemy, aphidspawn7.transform.position, aphidspawn7.transform.rotation);
-			Instantiate(RockEnemy, aphidspawn8.transform.position, aphidspawn8.transform.rotation);
+			Instantiate(aphid, aphidspawn1.transform.position, aphidspawn1.transform.rotation);
+			Instantiate(aphid, aphidspawn2.transform.position, aphidspawn2.transform.rotation);
+			Instantiate(aphid, aphidspawn3.transform.position, aphidspawn3.transform.rotation);
+			Instantiate(aphid, aphidspawn4.transform.position, aphidspawn4.transform.rotation);
+			Instantiate(aphid, aphidspawn5.transform.position, aphidspawn5.transform.rotation);
+			Instantiate(aphid, aphidspawn6.transform.position, aphidspawn6.transform.rotation);
+			Instantiate(aphid, aphidspawn7.transform.position, aphidspawn7.transform.rotation);
+			Instantiate(aphid, aphidspawn8.transform.position, aphidspawn8.transform.rotation);
 			
 			// Set after the spawns so that entering the trigger again can't spawn a second aphid
 			// wave.

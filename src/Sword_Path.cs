@@ -48,9 +48,9 @@ public class Sword_Path : MonoBehaviour {
 	private void Sword_PathA()
 	{
 		Vector3 current = transform.position;
-		Vector3 destiny = go.transform.position;
+		Vector3 destination = go.transform.position;
 		
-		Vector3 dir = destiny - current;
+		Vector3 dir = destination - current;
 		dir = dir.normalized;
 		// The step is a fixed distance per frame and is not scaled by deltaTime.
 		dir *= mySpeed;
@@ -62,9 +62,9 @@ public class Sword_Path : MonoBehaviour {
 	private void Sword_PathB()
 	{
 		Vector3 current = transform.position;
-		Vector3 destiny = cont.transform.position;
+		Vector3 destination = cont.transform.position;
 		
-		Vector3 dir = destiny - current;
+		Vector3 dir = destination - current;
 		dir = dir.normalized;
 		dir *= mySpeed;
 		

@@ -210,13 +210,13 @@ public class Treant : Enemy {
 		if(!onRally)
 		{
 			Vector3 current = transform.position;
-			Vector3 destiny = Rally.transform.position;
-			float dist = Vector3.Distance(current, destiny);
+			Vector3 destination = Rally.transform.position;
+			float dist = Vector3.Distance(current, destination);
 			if(dist > StopDistance )
 			{
 				transform.LookAt(Rally.transform);
 				
-				Vector3 dir = destiny - current;
+				Vector3 dir = destination - current;
 				dir = dir.normalized * mySpeed;
 				
 				transform.position += dir;
